@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class UIController : MonoBehaviour {
+
+	public GameObject levelCompletePanel;
+	public GameObject gameOverPanel;
+}
