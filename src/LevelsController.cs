@@ -82,12 +82,15 @@ public class LevelsController : MonoBehaviour {
 	}
 	void Start () 
 	{
-
+		if (currentLevel.mode == LevelMode.TimeTrial)
+			Invoke ("levelsCountDownTime", 1.0f);
+		else
+			Invoke ("CountLevelsTime", 1.0f);
 	}
 	public void levelsCountDownTime()
 	{
 		if (levelsStar <= 0) {
-			isGameOver = true;
+			LevelFaild ();
 			return;
 		}
 		if (levelsTime > 0 && !isLevelComplete && !isGameOver) 
@@ -102,7 +105,7 @@ public class LevelsController : MonoBehaviour {
 		} 
 		else if(levelsTime<=0 &&  !isLevelComplete && !isGameOver)
 		{
-			isGameOver = true;
+			LevelFaild ();
 		}
 	}
 
@@ -129,7 +132,7 @@ public class LevelsController : MonoBehaviour {
 				if ((currentLevel.headShotCount - levelsHeadshot) <= 0) {
 					LevelComplete ();
 				} else {
-					
+					LevelFaild ();
 				}
 			} else {
 				currentLevel.levelsWave [levelsWave].waveParent.SetActive (true);
@@ -145,6 +148,16 @@ public class LevelsController : MonoBehaviour {
 
 	void setLevelComplete()
 	{
+		int level = PrefsManager.getCurrentLevel ();
+		int time = currentLevel.mode == LevelMode.TimeTrial ? currentLevel.levelTime - levelsTime : levelsTime;
+		if (levelsStar > PrefsManager.getLevelsStars (level))
+			PrefsManager.setLevelsStars (level, levelsStar);
+		if (PrefsManager.getLevelCompleteStatus (level) != PrefsManager.completed || time < PrefsManager.getLevelBestTime (level))
+			PrefsManager.setLevelBestTime (level, time);
+		PrefsManager.setLevelCompleteStatus (level, PrefsManager.completed);
+		if (level + 1 < levels.Length)
+			PrefsManager.setCurrentLevelStatus (level + 1, PrefsManager.unLocked);
+		_UIController.levelCompletePanel.SetActive (true);
 	}
 
 	public void LevelFaild()
@@ -155,5 +168,6 @@ public class LevelsController : MonoBehaviour {
 
 	void setLevelFaild()
 	{
+		_UIController.gameOverPanel.SetActive (true);
 	}
 }
