@@ -15,7 +15,7 @@ public static class PrefsManager {
 		PlayerPrefs.SetInt ("CurrentLevel", level);
 	}
 
-	// The first level is open while nothing is stored, or no level could ever be played.
+	// The first level is open from the start.
 	public static int getCurrentLevelStatus(int level)
 	{
 		return PlayerPrefs.GetInt ("LevelStatus" + level, level == 0 ? unLocked : 0);

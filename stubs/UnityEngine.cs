@@ -1,6 +1,5 @@
-// A plain stand-in for the Unity engine, which can't run here: only the members that the game's
-// scripts call, plus StandInHost.RunSeconds, through which the host side (the example, the tests)
-// runs frames. It is not the engine's code.
+// A plain stand-in for the Unity engine, which can't run here: the members that the game's scripts
+// call, plus StandInHost.RunSeconds for the host side (example, tests) to run frames.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -11,14 +10,11 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public virtual string name { get; set; }
+		public string name;
 
 		public static implicit operator bool(Object o) { return o != null; }
 
-		public static T FindObjectOfType<T>() where T : Object
-		{
-			return GameObject.all.Where(g => g.activeSelf).SelectMany(g => g.components).OfType<T>().FirstOrDefault();
-		}
+		public static T FindObjectOfType<T>() where T : Object { return GameObject.Active().OfType<T>().FirstOrDefault(); }
 	}
 
 	public class GameObject : Object
@@ -26,8 +22,10 @@ namespace UnityEngine
 		internal static List<GameObject> all = new List<GameObject>();
 		internal List<Component> components = new List<Component>();
 		public Transform transform;
-		public string tag = "Untagged";
+		public string tag;
 		public bool activeSelf { get; private set; } = true;
+
+		internal static IEnumerable<Component> Active() { return all.Where(g => g.activeSelf).SelectMany(g => g.components); }
 
 		public GameObject(string name)
 		{
@@ -50,7 +48,7 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component, new()
 		{
-			var c = new T { gameObject = this };
+			var c = new T { gameObject = this, name = name };
 			components.Add(c);
 			if (activeSelf)
 				(c as MonoBehaviour)?.Enable();
@@ -69,8 +67,6 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 		public string tag { get { return gameObject.tag; } }
-		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 	}
 
 	public class MonoBehaviour : Component
@@ -114,7 +110,7 @@ namespace UnityEngine
 
 	public class Collision { public Vector3 relativeVelocity; }
 
-	public struct Quaternion { public float x, y, z, w; }
+	public struct Quaternion { }
 
 	public struct Vector3
 	{
@@ -171,20 +167,14 @@ namespace UnityEngine
 		public static void DeleteAll() { ints.Clear(); }
 	}
 
-	/// <summary>The host's side of the stand-in: frames of 1/50 s in game time.</summary>
+	// The host's side: frames of 1/50 s of game time.
 	public static class StandInHost
 	{
-		static List<(double due, Action run)> pending = new List<(double, Action)>();
+		internal static List<(double due, Action run)> pending = new List<(double, Action)>();
 		static double now;
 		internal static Action nextLoad;
 
 		internal static void After(float seconds, Action run) { pending.Add((now + seconds, run)); }
-
-		internal static void DropScene()
-		{
-			GameObject.all.Clear();
-			pending.Clear();
-		}
 
 		public static void RunSeconds(float seconds)
 		{
@@ -192,7 +182,7 @@ namespace UnityEngine
 				var load = nextLoad;
 				nextLoad = null;
 				load?.Invoke();
-				foreach (var b in GameObject.all.Where(g => g.activeSelf).SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => !b.started).ToList()) {
+				foreach (var b in GameObject.Active().OfType<MonoBehaviour>().Where(b => !b.started).ToList()) {
 					b.started = true;
 					b.Call("Start");
 				}
@@ -224,7 +214,7 @@ namespace UnityEngine.SceneManagement
 
 	public static class SceneManager
 	{
-		/// <summary>The scenes in build order; the host sets them.</summary>
+		// The scenes in build order; the host sets them.
 		public static string[] sceneNames = new string[0];
 		public static event Action<Scene> sceneLoaded;
 		static Scene active;
@@ -237,10 +227,11 @@ namespace UnityEngine.SceneManagement
 		{
 			int index = Array.IndexOf(sceneNames, sceneName);
 			if (index < 0) {
-				Debug.Log("Scene '" + sceneName + "' couldn't be loaded: it is not in the build");
+				Debug.Log("Scene '" + sceneName + "' is not in the build");
 				return;
 			}
-			StandInHost.DropScene();
+			GameObject.all.Clear();
+			StandInHost.pending.Clear();
 			active = new Scene { name = sceneName, buildIndex = index };
 			sceneLoaded?.Invoke(active);
 		}
