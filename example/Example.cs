@@ -1,6 +1,5 @@
-// The host's part, which the Unity engine plays in the game: it builds each scene's objects as the
-// scene file would, runs the frames, and turns typed commands, one a line, into the clicks and
-// events that a player would cause. It prints the active scene's state after each command.
+// The engine's part: builds each scene's objects as its scene file would, runs frames, and turns
+// commands into a player's clicks and events.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -14,9 +13,7 @@ public static class Example
 	public static LevelSelection[] buttons;
 	public static LevelsController levels;
 	public static Popup pause;
-	public static UnityDataConnector conn;
-	static FPSPlayer player;
-	static GameObject zone, ball;
+	static GameObject player, zone, ball;
 
 	static Example()
 	{
@@ -29,74 +26,64 @@ public static class Example
 		bool quit = false;
 		Application.quitting += () => quit = true;
 		Console.WriteLine(Start());
-		string line;
-		while (!quit && (line = Console.ReadLine()) != null)
+		for (string line; !quit && (line = Console.ReadLine()) != null;)
 			Console.WriteLine(Command(line));
 	}
 
 	public static string Start()
 	{
 		SceneManager.LoadScene(0);
-		StandInHost.RunSeconds(0.02f);
-		return State();
+		return Command("wait 0.02");
 	}
 
-	static GameObject Hidden(string name)
+	static GameObject New(string name, float x = 0, float y = 0, float z = 0)
 	{
 		var g = new GameObject(name);
 		g.SetActive(false);
-		return g;
-	}
-
-	static T Add<T>(string name) where T : Component, new() { return Hidden(name).AddComponent<T>(); }
-
-	static GameObject Point(string name, float x, float y, float z)
-	{
-		var g = new GameObject(name);
 		g.transform.position = new Vector3(x, y, z);
 		return g;
 	}
 
+	static T Add<T>(string name) where T : Component, new() { return New(name).AddComponent<T>(); }
+
 	static GameObject Waves(Level level, float x, int headShots, params int[] enemies)
 	{
 		level.headShotCount = headShots;
-		level.playerStartPosition = Point(level.name + "Start", x, 0, 0).transform;
-		level.levelsWave = enemies.Select(n => new Level.Wave { waveParent = Hidden("Wave"), levelsEnemy = n }).ToArray();
+		level.playerStartPosition = New("Start", x).transform;
+		level.levelsWave = enemies.Select(n => new Level.Wave { waveParent = New("Wave"), levelsEnemy = n }).ToArray();
 		return level.gameObject;
 	}
 
 	static void Build(Scene scene)
 	{
-		menu = null;
-		buttons = null;
-		levels = null;
-		pause = null;
-		if (scene.name == "MainMenu") {
-			menu = Add<MainUIController>("MainUIController");
+		(menu, buttons, levels, pause) = (null, null, null, null);
+		if (scene.buildIndex == 0) {
+			menu = Add<MainUIController>("Menu");
 			menu.loading = Add<Loading>("Loading").gameObject;
-			menu.quitDialog = Hidden("QuitDialog");
-			menu.popupResetGame = Add<Popup>("PopupResetGame").gameObject;
+			menu.quitDialog = New("QuitDialog");
+			menu.popupResetGame = Add<Popup>("ResetPopup").gameObject;
 			menu.gameObject.SetActive(true);
-		} else if (scene.name == "LevelSelection") {
+		} else if (scene.buildIndex == 1) {
 			buttons = new LevelSelection[2];
-			for (int i = 0; i < buttons.Length; i++) {
-				var b = buttons[i] = Add<LevelSelection>("Level" + (i + 1));
+			for (int i = 0; i < 2; i++) {
+				var b = buttons[i] = Add<LevelSelection>("Level");
 				b.gameObject.AddComponent<Button>();
 				b.levelNo = i;
 				b.levelTxt = Add<Text>("Number");
-				b.levelLock = Hidden("Lock");
-				b.starPanel = Hidden("Stars");
-				b.star = new[] { Hidden("Star1"), Hidden("Star2"), Hidden("Star3") };
+				b.levelLock = New("Lock");
+				b.starPanel = New("Stars");
+				b.star = new[] { New("Star"), New("Star"), New("Star") };
 				b.levelTimeText = Add<Text>("Time");
 				b.gameObject.SetActive(true);
 			}
 		} else {
-			player = Add<FPSPlayer>("Player");
-			player.gameObject.tag = "Player";
-			player.gameObject.AddComponent<Collider>();
+			player = New("Player");
+			player.tag = "Player";
+			player.AddComponent<FPSPlayer>();
+			player.AddComponent<Collider>();
 			levels = Add<LevelsController>("LevelsController");
-			levels.ourPlayer = player.gameObject;
-			levels.player = player.gameObject.AddComponent<PlayerWeapons>();
+			levels.ourPlayer = player;
+			levels.player = player.AddComponent<PlayerWeapons>();
 			var trial = Add<LevelTimeTrial>("Level1");
 			trial.levelsTime = 30;
 			trial.timeFor3Star = 20;
@@ -105,19 +92,18 @@ public static class Example
 			free.timeFor3Star = 10;
 			free.timeFor2Star = 20;
 			levels.levels = new[] { Waves(trial, 5, 1, 2, 1), Waves(free, 10, 0, 2) };
-			var ui = levels._UIController = Add<UIController>("UIController");
-			ui.levelCompletePanel = Hidden("LevelCompletePanel");
+			var ui = levels._UIController = Add<UIController>("UI");
+			ui.levelCompletePanel = New("LevelCompletePanel");
 			var camera = Add<GameoverCameraAnim>("GameOverPanel");
 			ui.gameOverPanel = camera.gameObject;
-			foreach (var field in new (string, object)[] { ("startPoint", Point("CameraStart", 0, 10, -10)), ("endPoint", Point("CameraEnd", 0, 2, -4)), ("Speed", 0.2f), ("lookAtObject", player.transform) })
-				typeof(GameoverCameraAnim).GetField(field.Item1, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(camera, field.Item2);
+			foreach (var (field, value) in new (string, object)[] { ("startPoint", New("From", 0, 10, -10)), ("endPoint", New("To", 0, 2, -4)), ("Speed", 0.2f), ("lookAtObject", player.transform) })
+				camera.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(camera, value);
 			zone = Add<InvisiblePlayer>("HidingZone").gameObject;
-			var counter = Add<BounceCounter>("Ball");
-			ball = counter.gameObject;
-			counter.conn = conn = ball.AddComponent<UnityDataConnector>();
+			ball = New("Ball");
+			ball.AddComponent<BounceCounter>().conn = ball.AddComponent<UnityDataConnector>();
 			pause = Add<Popup>("PausePopup");
 			pause.loading = Add<Loading>("Loading").gameObject;
-			foreach (var g in new[] { player.gameObject, levels.gameObject, ui.gameObject, zone, ball })
+			foreach (var g in new[] { player, levels.gameObject, ui.gameObject, zone, ball })
 				g.SetActive(true);
 		}
 	}
@@ -132,24 +118,22 @@ public static class Example
 		switch (word[0]) {
 		case "play" when menu: menu.OnClickPlay(); break;
 		case "exit" when menu: menu.OnClickExit(); break;
-		case "yes" when menu && menu.quitDialog.activeSelf: menu.OnClickYes(); break;
-		case "no" when menu && menu.quitDialog.activeSelf: menu.OnClickNo(); break;
+		case "yes" when menu: menu.OnClickYes(); break;
+		case "no" when menu: menu.OnClickNo(); break;
 		case "close" when menu: menu.objectDeactive(menu.quitDialog.activeSelf ? menu.quitDialog : menu.popupResetGame); break;
 		case "newgame" when menu: menu.OnClickNewGame(); break;
 		case "rate" when menu: menu.OnRateUs(); break;
 		case "more" when menu: menu.OnMoreGames(); break;
 		case "privacy" when menu: menu.OnClickPrivacyPolicy(); break;
-		case "level" when buttons != null && (button = buttons.FirstOrDefault(b => b.levelTxt.text == arg)):
-			if (!button.levelButton.interactable)
-				return "level " + arg + " is locked: its button takes no click";
+		case "level" when (button = buttons?.FirstOrDefault(b => b.levelTxt.text == arg && b.levelButton.interactable)):
 			button.loadLevel();
 			break;
 		case "kill" when playing:
 		case "headshot" when playing:
 			if (word[0] == "headshot")
-				LevelsController.instence.levelsHeadshot++;
-			LevelsController.instence.wavesEnemy--;
-			LevelsController.instence.checkIsLevelComplete();
+				levels.levelsHeadshot++;
+			levels.wavesEnemy--;
+			levels.checkIsLevelComplete();
 			break;
 		case "wait" when float.TryParse(arg, out seconds): break;
 		case "pause" when pause: pause.buttonGamePause(); break;
@@ -158,10 +142,12 @@ public static class Example
 		case "restart" when pause: pause.ButtonRestart(); break;
 		case "home" when pause: pause.buttonHome(); break;
 		case "scene" when pause && int.TryParse(arg, out int index): pause.buttonChangeScene(index); break;
-		case "scene" when pause && arg != "": pause.buttonChangeScene(arg); break;
+		case "scene" when pause: pause.buttonChangeScene(arg); break;
 		case "quit" when pause: pause.buttonExitGame(); break;
-		case "enter" when levels: zone.SendMessage("OnTriggerEnter", player.GetComponent<Collider>()); break;
-		case "leave" when levels: zone.SendMessage("OnTriggerExit", player.GetComponent<Collider>()); break;
+		case "enter" when levels:
+		case "leave" when levels:
+			zone.SendMessage(word[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", player.GetComponent<Collider>());
+			break;
 		case "bounce" when levels && float.TryParse(arg, out float speed):
 			ball.SendMessage("OnCollisionEnter", new Collision { relativeVelocity = new Vector3(0, -speed, 0) });
 			break;
@@ -169,20 +155,17 @@ public static class Example
 			return "not a command here: " + line;
 		}
 		StandInHost.RunSeconds(seconds);
-		return State();
+		if (menu)
+			return Shown("menu", menu.quitDialog, menu.popupResetGame, menu.loading);
+		if (buttons != null)
+			return string.Join(" | ", buttons.Select(b => $"level {b.levelTxt.text} {(b.levelButton.interactable ? "open" : "locked")}, stars {b.star.Count(s => s.activeSelf && b.starPanel.activeSelf)}, time {b.levelTimeText.text}"));
+		var ui = levels._UIController;
+		return Shown($"{levels.currentLevel.mode}: time {levels.levelsTime}, stars {levels.levelsStar}, wave {levels.levelsWave + 1}, enemies {levels.wavesEnemy}, headshots {levels.levelsHeadshot}, camera {ui.gameOverPanel.transform.position}, player {(player.GetComponent<FPSPlayer>().invisible ? "invisible" : "visible")}",
+			ui.levelCompletePanel, ui.gameOverPanel, pause.gameObject, pause.loading);
 	}
 
-	static string On(GameObject g) { return g.activeSelf ? "shown" : "hidden"; }
-
-	public static string State()
+	static string Shown(string state, params GameObject[] panels)
 	{
-		if (menu)
-			return $"menu: quit dialog {On(menu.quitDialog)}, reset popup {On(menu.popupResetGame)}, loading {On(menu.loading)}";
-		if (buttons != null)
-			return string.Join(" | ", buttons.Select(b => $"level {b.levelTxt.text} {(b.levelLock.activeSelf ? "locked" : "open")}, stars {(b.starPanel.activeSelf ? b.star.Count(s => s.activeSelf) : 0)}, time {b.levelTimeText.text}"));
-		var ui = levels._UIController;
-		return $"level {PrefsManager.getCurrentLevel() + 1} {levels.currentLevel.mode}: time {levels.levelsTime}, stars {levels.levelsStar}, wave {levels.levelsWave + 1}, enemies {levels.wavesEnemy}, headshots {levels.levelsHeadshot}"
-			+ (LevelsController.isLevelComplete ? ", complete" : "") + (LevelsController.isGameOver ? ", game over" : "")
-			+ $"; complete panel {On(ui.levelCompletePanel)}, game-over panel {On(ui.gameOverPanel)}, camera {ui.gameOverPanel.transform.position}, pause {On(pause.gameObject)}, loading {On(pause.loading)}; player {(player.invisible ? "invisible" : "visible")}";
+		return state + "; shown:" + string.Concat(panels.Where(g => g.activeSelf).Select(g => " " + g.name));
 	}
 }
