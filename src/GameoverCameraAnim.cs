@@ -25,12 +25,12 @@ public class GameoverCameraAnim : MonoBehaviour {
 		Debug.Log ("updatedDistance:  " + updatedDistance);
 		updatedDistance *= Speed;
 		Debug.Log ("Final Speed:  " + updatedDistance);
-		float startTime=0.0f;
+		float progress=0.0f;
 		do {
-			startTime += updatedDistance;
-			transform.position = Vector3.Lerp (startPoint.transform.position, endPoint.transform.position,startTime);
+			progress += updatedDistance;
+			transform.position = Vector3.Lerp (startPoint.transform.position, endPoint.transform.position,progress);
 			transform.LookAt (lookAtObject);
 			yield return new WaitForSeconds (Time.deltaTime);
-		} while(startTime<1.0f);
+		} while(progress<1.0f);
 	}
 }
